@@ -143,7 +143,7 @@ public class GameTests
             Do("press " + item, "click Coffee Maker");
             Talk();
         }
-        Do("click Boss");
+        Assert.DoesNotContain("It wants", Do("click Boss"));
         Assert.Contains("scene: MailRoom", Talk());
     }
 
@@ -193,7 +193,8 @@ public class GameTests
         Assert.Null(GameObject.Find("baloon with key"));
         Do("press Key", "click Mini Coffin");
         Talk();
-        Do("click Googly Eye 1", "press Googly Eye 1", "press Mannequin", "click Cue-Ball Eye-Ball", "press Cue-Ball Eye-Ball", "click Pool Triangle");
+        Assert.DoesNotContain("One-Eyed Doll", Do("click Googly Eye 1", "press Mannequin", "press Googly Eye 1"));
+        Do("press Googly Eye 1", "press Mannequin", "click Cue-Ball Eye-Ball", "press Cue-Ball Eye-Ball", "click Pool Triangle");
         Talk();
         Do("press Second Googly Eye", "press One-Eyed Doll", "press Shard of Glass", "press Sacrificial Doll", "press Blood", "click Markings on Wall");
         Assert.Equal("Complete Pentagram", GameObject.Find("Pentagram").GetComponent<SpriteRenderer>().sprite.name);
