@@ -29,7 +29,7 @@ namespace UnityEngine
         private static bool Button(string control, string text)
         {
             drawn.Add(control);
-            if (pressed == null || pressed != text) return false;
+            if (text == null || text != pressed) return false;
             pressed = null;
             return true;
         }
