@@ -68,6 +68,7 @@ public static partial class Play
     private static void NeighborhoodScene()
     {
         World<NeighborhoodFunctions>();
+        Camera.main.transform.forward = new Vector3(0, -0.6f, 0.8f);
         GameObject player = new GameObject("Player") { tag = "Player" };
         player.AddComponent<SpriteRenderer>();
         player.AddComponent<CharacterController>();

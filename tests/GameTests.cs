@@ -114,6 +114,8 @@ public class GameTests
         Load("Neighborhood");
         Do("click Jim");
         Talk();
+        Assert.Contains("Player at (-7.1, 0.0, 7.1)", Do("walk 1 1 10"));
+        Do("walk -1 -1 10");
         Assert.Contains("Player at (0.0, 0.0, 15.0), sprite Back Walk", Do("walk 1 0 15"));
         Assert.Contains("Player at (-10.0, 0.0, 15.0), sprite Front Walk", Do("walk -1 0 10"));
         Assert.Contains("Label: The bus pulls up, screaming.", Do("walk 1 0 30"));

@@ -30,6 +30,7 @@ namespace UnityEngine
                 Run(script, "Start");
             }
             foreach (MonoBehaviour script in Scripts()) Run(script, "FixedUpdate");
+            foreach (MonoBehaviour script in Scripts()) Run(script, "Update");
             foreach (MonoBehaviour script in Scripts()) Run(script, "OnGUI");
             Time.time += 0.02f;
             Input.fire1 = false;

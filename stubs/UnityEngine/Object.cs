@@ -128,6 +128,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 forward = new Vector3(0, 0, 1);
-        public Vector3 right { get { return new Vector3(forward.z, 0, -forward.x); } }
+        public Vector3 right { get { return Vector3.Normalize(new Vector3(forward.z, 0, -forward.x)); } }
     }
 }

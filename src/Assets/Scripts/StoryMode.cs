@@ -42,8 +42,8 @@ public class StoryMode : MonoBehaviour {
 		}
 	}
 	
-	private void FixedUpdate() {
-		if(Input.GetButton("Fire1")) {
+	private void Update() {
+		if(Input.GetButtonDown("Fire1")) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)) {

@@ -11,7 +11,7 @@ public class ClickState : MonoBehaviour {
         modeImg = img;
     }
 
-    void FixedUpdate()
+    void Update()
     {
         if (Input.GetButtonDown ("Fire1"))
         { 

@@ -47,12 +47,12 @@ public class FlatCharacterController : MonoBehaviour {
     {
         vertical = Camera.main.transform.forward;
         vertical.y = 0;
-        Vector3.Normalize(vertical);
+        vertical = Vector3.Normalize(vertical);
         Debug.Log(vertical.ToString());
 
         horizontal = Camera.main.transform.right;
         horizontal.y = 0;
-        Vector3.Normalize(horizontal);
+        horizontal = Vector3.Normalize(horizontal);
         Debug.Log(horizontal.ToString());
     }
 
@@ -77,9 +77,9 @@ public class FlatCharacterController : MonoBehaviour {
             movex *= -1;
         }
 
-        if (movex > 0 && movey > 0) {
-            movex *= Mathf.Sqrt(2);
-            movey *= Mathf.Sqrt(2);
+        if (movex != 0 && movey != 0) {
+            movex /= Mathf.Sqrt(2);
+            movey /= Mathf.Sqrt(2);
         }
 
         gameObject.GetComponent<CharacterController>().Move(new Vector3(moveSpeed * (horizontal.x * movex + vertical.x * movey), 0, moveSpeed * (horizontal.z * movex + vertical.z * movey)));
