@@ -26,8 +26,7 @@ public class CoffeePuzzleFunctions : MonoBehaviour {
         } else if (item.Key == "Punchy Co-Worker") {
             punchingMonsterDefaultHandler.SendMessage ("activate");
         } else if (item.Value.getName () == "Heart" && item.Key == "Juicer") {
-            ArrayList temp = new ArrayList ();
-            Item bloodOfInnocent = new Item ("Blood of the Innocent", temp, bloodOfInnocentImg, false);
+            Item bloodOfInnocent = new Item ("Blood of the Innocent", new ArrayList (), bloodOfInnocentImg, false);
             gameObject.SendMessage ("addItem", bloodOfInnocent);
             gameObject.SendMessage ("removeItem", "Heart");
             gameObject.SendMessage ("removeItem", "Juicer");

@@ -37,8 +37,7 @@ public class MailRoomPuzzleFxns : MonoBehaviour {
         {
             gameObject.GetComponent<AudioSource>().PlayOneShot(openPackageSound);
             gameObject.SendMessage("removeItem", "Your Package");
-            ArrayList toyboxUses = new ArrayList();
-            Item ouijaBoard = new Item("Ouija Board", toyboxUses, ouijaBoardImg,true);
+            Item ouijaBoard = new Item("Ouija Board", new ArrayList(), ouijaBoardImg,true);
             gameObject.SendMessage("addItem", ouijaBoard);
         }
         else if (item.Key == "Your Mailbox")

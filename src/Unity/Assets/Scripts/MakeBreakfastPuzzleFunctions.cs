@@ -94,8 +94,7 @@ public class MakeBreakfastPuzzleFunctions : MonoBehaviour {
         Debug.Log("got oj");
         StoryModeDone("none");
         gameObject.SendMessage("removeItem", "Juice Glasses");
-        ArrayList temp = new ArrayList();
-        Item OJ = new Item("Orange Juice", temp, OJImg);
+        Item OJ = new Item("Orange Juice", new ArrayList(), OJImg);
         gameObject.SendMessage("addItem", OJ);
     }
 
