@@ -5,9 +5,9 @@ public class ClickState : MonoBehaviour {
     public GUISkin guiSkin;
     public string mode = "collect";
 
-    public void changeMode(string m, Texture2D img = null)
+    public void changeMode(string newMode, Texture2D img = null)
     {
-        mode = m;
+        mode = newMode;
         modeImg = img;
     }
 

@@ -8,12 +8,12 @@ public class Item {
     private Texture2D image;
     private bool usable;
     
-    public Item(string n, ArrayList i, Texture2D img, bool u = false)
+    public Item(string name, ArrayList interactions, Texture2D image, bool usable = false)
     {
-        name = n;
-        interactions = i;
-        image = img;
-        usable = u;
+        this.name = name;
+        this.interactions = interactions;
+        this.image = image;
+        this.usable = usable;
     }
 
     public string getName()
@@ -26,9 +26,9 @@ public class Item {
         return image;
     }
 
-    public bool isInteractable(string s)
+    public bool isInteractable(string itemName)
     {
-        return interactions.Contains(s);
+        return interactions.Contains(itemName);
     }
 
     public bool isUsable()
